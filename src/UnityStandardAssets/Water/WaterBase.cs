@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace UnityStandardAssets.Water
+{
+	public class WaterBase : MonoBehaviour
+	{
+		public Material sharedMaterial;
+	}
+}
