@@ -47,10 +47,6 @@ public class Keymanager1 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Random placement runs before the saved-progress checks. Keys spawned here by Instantiate
-        // are not hidden by the checks below.
-        manhall();
-
         livingroomkeysRandom();
 
             if (PlayerPrefs.GetInt("door1") == 1)
@@ -110,6 +106,8 @@ public class Keymanager1 : MonoBehaviour
                 GameObject.FindWithTag("Key12").SetActive(false);
             }
 
+            // The door keys are placed after the checks, so a key hidden above is spawned hidden.
+            manhall();
 
         }
 

@@ -767,6 +767,7 @@ public class raycasthit : MonoBehaviour
                             // The world key is hidden and the held copy is shown in its place.
                             hit.collider.gameObject.SetActive(false);
                             Key.SetActive(true);
+                            handcheck = false;
 
                         }
                     }
@@ -789,6 +790,7 @@ public class raycasthit : MonoBehaviour
                             UIManager.instance.HandDrop.SetActive(true);
                             hit.collider.gameObject.SetActive(false);
                             Key2.SetActive(true);
+                            handcheck = false;
 
                         }
                     }
@@ -811,6 +813,7 @@ public class raycasthit : MonoBehaviour
                             UIManager.instance.HandDrop.SetActive(true);
                             hit.collider.gameObject.SetActive(false);
                             Key3.SetActive(true);
+                            handcheck = false;
 
                         }
                     }
@@ -830,6 +833,7 @@ public class raycasthit : MonoBehaviour
                             UIManager.instance.HandDrop.SetActive(true);
                             hit.collider.gameObject.SetActive(false);
                             Key4.SetActive(true);
+                            handcheck = false;
 
                         }
                     }
@@ -849,6 +853,7 @@ public class raycasthit : MonoBehaviour
                             UIManager.instance.HandDrop.SetActive(true);
                             hit.collider.gameObject.SetActive(false);
                             Key5.SetActive(true);
+                            handcheck = false;
 
                         }
                     }
@@ -868,6 +873,7 @@ public class raycasthit : MonoBehaviour
                             UIManager.instance.HandDrop.SetActive(true);
                             hit.collider.gameObject.SetActive(false);
                             Key6.SetActive(true);
+                            handcheck = false;
 
                         }
                     }
@@ -887,6 +893,7 @@ public class raycasthit : MonoBehaviour
                             UIManager.instance.HandDrop.SetActive(true);
                             hit.collider.gameObject.SetActive(false);
                             Key7.SetActive(true);
+                            handcheck = false;
 
                         }
                     }
@@ -908,6 +915,7 @@ public class raycasthit : MonoBehaviour
                             UIManager.instance.HandDrop.SetActive(true);
                             hit.collider.gameObject.SetActive(false);
                             Key8.SetActive(true);
+                            handcheck = false;
 
                         }
                     }
@@ -928,6 +936,7 @@ public class raycasthit : MonoBehaviour
                             UIManager.instance.HandDrop.SetActive(true);
                             hit.collider.gameObject.SetActive(false);
                             Key9.SetActive(true);
+                            handcheck = false;
 
                         }
                     }
@@ -947,6 +956,7 @@ public class raycasthit : MonoBehaviour
                             UIManager.instance.HandDrop.SetActive(true);
                             hit.collider.gameObject.SetActive(false);
                             Key10.SetActive(true);
+                            handcheck = false;
 
                         }
                     }
@@ -967,6 +977,7 @@ public class raycasthit : MonoBehaviour
                             UIManager.instance.HandDrop.SetActive(true);
                             hit.collider.gameObject.SetActive(false);
                             Key11.SetActive(true);
+                            handcheck = false;
 
                         }
                     }
@@ -987,6 +998,7 @@ public class raycasthit : MonoBehaviour
                             UIManager.instance.HandDrop.SetActive(true);
                             hit.collider.gameObject.SetActive(false);
                             Key12.SetActive(true);
+                            handcheck = false;
 
                         }
                     }
