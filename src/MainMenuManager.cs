@@ -34,6 +34,7 @@ public class MainMenuManager : MonoBehaviour {
         }
 
         click =base.gameObject.GetComponent<AudioSource>();
+        mode = PlayerPrefs.GetInt("mode");
 
         // Mode 0 means easy; any other stored value shows the hard highlight.
         if (PlayerPrefs.GetInt("mode")==0)
@@ -148,8 +149,8 @@ public class MainMenuManager : MonoBehaviour {
         // This also clears onetimecheck, so the check below reads 0 and the tips panel opens;
         // skiphintbtn then loads the level.
         PlayerPrefs.DeleteAll();
-        // DeleteAll wiped the saved mode, so it is restored from the field, which stays 0 (easy)
-        // unless a mode button was pressed this session.
+        // DeleteAll wiped the saved mode, so it is restored from the field, which holds the mode
+        // the menu shows.
         PlayerPrefs.SetInt("mode", mode);
         if(PlayerPrefs.GetInt("onetimecheck")==0)
         {
