@@ -80,7 +80,7 @@ public static class Program
         var status = $"[{Host.SceneName}] shown: {Names(go => go.activeInHierarchy && Scenes.Shown.Contains(go.name))}";
         var ray = raycasthit.instance;
         if (!ray) return status;
-        var doors = Host.Objects.Where(go => go.GetComponent<Collider>() != null && go.tag.StartsWith("door")).ToList();
+        var doors = Host.Objects.Where(go => go.tag.StartsWith("door")).ToList();
         status += $"\n  key in hand: {ray.PicItemsNoCheck} | open: {Names(go => doors.Contains(go) && go.activeInHierarchy && go.GetComponent<Animator>().GetBool("dooropen"))}" +
             $" | gone: {Names(go => doors.Contains(go) && !go.activeInHierarchy)}";
         if (ray.doortwocheck)

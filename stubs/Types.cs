@@ -134,7 +134,7 @@ namespace UnityEngine
         {
             hitInfo = default;
             var d = direction.normalized;
-            foreach (var c in Host.objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components).OfType<Collider>())
+            foreach (var c in Host.All<Collider>().Where(Host.Running))
             {
                 var oc = c.transform.position - origin;
                 float along = Vector3.Dot(oc, d), r2 = c.radius * c.radius, off2 = Vector3.Dot(oc, oc) - along * along;
