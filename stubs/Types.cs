@@ -152,26 +152,44 @@ namespace UnityEngine
         static string FilePath => Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") ??
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "escape-game", "playerprefs.txt");
 
-        static Dictionary<string, int> Read() => File.Exists(FilePath)
-            ? File.ReadAllLines(FilePath).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]))
-            : new Dictionary<string, int>();
+        static string loadedFrom;
+        static Dictionary<string, int> prefs;
 
-        static void Write(Dictionary<string, int> prefs)
+        // Read once from the file, kept in memory, written back on each change.
+        static Dictionary<string, int> Prefs
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(FilePath)));
-            File.WriteAllLines(FilePath, prefs.Select(p => $"{p.Key}={p.Value}"));
+            get
+            {
+                if (loadedFrom != FilePath)
+                {
+                    loadedFrom = FilePath;
+                    prefs = File.Exists(FilePath)
+                        ? File.ReadAllLines(FilePath).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]))
+                        : new Dictionary<string, int>();
+                }
+                return prefs;
+            }
         }
 
-        public static int GetInt(string key) => Read().TryGetValue(key, out var v) ? v : 0;
+        static void Save()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(FilePath)));
+            File.WriteAllLines(FilePath, Prefs.Select(p => $"{p.Key}={p.Value}"));
+        }
+
+        public static int GetInt(string key) => Prefs.TryGetValue(key, out var v) ? v : 0;
 
         public static void SetInt(string key, int value)
         {
-            var prefs = Read();
-            prefs[key] = value;
-            Write(prefs);
+            Prefs[key] = value;
+            Save();
         }
 
-        public static void DeleteAll() => Write(new Dictionary<string, int>());
+        public static void DeleteAll()
+        {
+            Prefs.Clear();
+            Save();
+        }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
