@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -76,13 +77,13 @@ public static class Program
     static string Status()
     {
         if (Host.Quit) return "the game has quit";
-        string Names(Func<GameObject, bool> which) => string.Join(" ", Host.Objects.Where(which).Select(go => go.name).DefaultIfEmpty("-"));
-        var status = $"[{Host.SceneName}] shown: {Names(go => go.activeInHierarchy && Scenes.Shown.Contains(go.name))}";
+        string Names(IEnumerable<GameObject> objects) => string.Join(" ", objects.Select(go => go.name).DefaultIfEmpty("-"));
+        var status = $"[{Host.SceneName}] shown: {Names(Host.Objects.Where(go => go.activeInHierarchy && Scenes.Shown.Contains(go.name)))}";
         var ray = raycasthit.instance;
         if (!ray) return status;
         var doors = Host.Objects.Where(go => go.tag.StartsWith("door")).ToList();
-        status += $"\n  key in hand: {ray.PicItemsNoCheck} | open: {Names(go => doors.Contains(go) && go.activeInHierarchy && go.GetComponent<Animator>().GetBool("dooropen"))}" +
-            $" | gone: {Names(go => doors.Contains(go) && !go.activeInHierarchy)}";
+        status += $"\n  key in hand: {ray.PicItemsNoCheck} | open: {Names(doors.Where(go => go.activeInHierarchy && go.GetComponent<Animator>().GetBool("dooropen")))}" +
+            $" | gone: {Names(doors.Where(go => !go.activeInHierarchy))}";
         if (ray.doortwocheck)
         {
             var player = GameObject.FindWithTag("Player");
