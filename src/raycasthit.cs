@@ -1041,6 +1041,20 @@ public class raycasthit : MonoBehaviour
                 handcheck = false;
             }
         }
+        else
+        {
+            // Same reset again when the ray hits nothing.
+            for (int i = 0; i < 12; i++)
+            {
+                keysimage[i].SetActive(false);
+
+            }
+            textss.SetActive(false);
+
+            Hand.SetActive(false);
+            Onhandcheck = false;
+            handcheck = false;
+        }
      
     }
 }
