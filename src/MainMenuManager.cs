@@ -33,7 +33,7 @@ public class MainMenuManager : MonoBehaviour {
             PlayerPrefs.SetInt("onetimecheck", 1);
         }
 
-        click =base.gameObject.GetComponent<AudioSource>();
+        click =gameObject.GetComponent<AudioSource>();
         mode = PlayerPrefs.GetInt("mode");
 
         // Mode 0 means easy; any other stored value shows the hard highlight.

@@ -10,7 +10,7 @@ public class MenuSceneLoader : MonoBehaviour {
        if(m_Go==null) 
        {
             // Instantiate a prefab object to the scene
-            m_Go = Instantiate(menuUI) as GameObject;
+            m_Go = Instantiate(menuUI);
        }
          
    }
