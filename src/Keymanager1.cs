@@ -13,9 +13,9 @@ public class Keymanager1 : MonoBehaviour
     int Rand;
     int i, j;
     /// <summary>
-    /// Both Random.Range calls below use the literal 10, so mainhall needs at least 10 points.
+    /// The number of main-hall points and of shuffle slots, so mainhall needs at least this many.
     /// </summary>
-    const int Lenght = 10;
+    const int Length = 10;
     List<int> list = new List<int>();
 
     void manhall()
@@ -24,15 +24,15 @@ public class Keymanager1 : MonoBehaviour
         // The list starts as ten zeros, so 0 is always "taken". The loop fills slots 1 to 9 with a
         // permutation of 1 to 9, and mainhall[0] is never chosen. For example, list =
         // [0,4,7,2,...] puts the three keys at points 4, 7 and 2.
-        list = new List<int>(new int[Lenght]);
-        for (int s = 1; s < Lenght; s++)
+        list = new List<int>(new int[Length]);
+        for (int s = 1; s < Length; s++)
         {
-            Rand = UnityEngine.Random.Range(0, 10);
+            Rand = UnityEngine.Random.Range(0, Length);
             // Rerolls until the value is unused. This ends, because nine free values remain for
             // nine slots.
             while (list.Contains(Rand))
             {
-                Rand = UnityEngine.Random.Range(0, 10);
+                Rand = UnityEngine.Random.Range(0, Length);
 
             } list[s] = Rand;
 
